@@ -38,6 +38,20 @@ public class GameTests
 	}
 
 	[Fact]
+	public void DealNeverShowsFourConsecutiveOrTwoEqualValues()
+	{
+		Run("load main");
+		tableController table = GameObject.Find("Table").GetComponent<tableController>();
+		for (int i = 0; i < 5000; i++)
+		{
+			foreach (GameObject carte in Tagged("Table"))
+				carte.tag = "Deck";
+			table.putThe4CartesOnTable();
+			AssertTableDealt();
+		}
+	}
+
+	[Fact]
 	public void DroppedHandCardPlaysOneTurnOfEachSide()
 	{
 		Run("load main");

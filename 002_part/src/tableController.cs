@@ -77,13 +77,14 @@ public class tableController : MonoBehaviour
 					{
 						UnityScript.Lang.Array sorted = new UnityScript.Lang.Array(values);
 						sorted.Sort();
-						// The sorted copy replaces values; only the fourth card is checked, so
-						// values 3, 4, 5, 6 are rejected and the search goes on.
-						values = (int[])sorted.ToBuiltin(typeof(int));
+						// The run is checked on a sorted copy, so values keeps the dealt cards;
+						// only the fourth card is checked, so values 3, 4, 5, 6 are rejected and
+						// the search goes on.
+						int[] sortedValues = (int[])sorted.ToBuiltin(typeof(int));
 						isSuite = true;
 						for (int k = 0; k < 3; k++)
 						{
-							if (values[k + 1] != values[k] + 1)
+							if (sortedValues[k + 1] != sortedValues[k] + 1)
 							{
 								isSuite = false;
 							}
