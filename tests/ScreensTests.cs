@@ -52,7 +52,7 @@ public class ScreensTests
 	public void HelpShowsTheRulesAndItsReturnButtonLoadsHome()
 	{
 		Run("load help", "wait 0.1");
-		Assert.StartsWith("label \"Ronda", GUI.drawn[0]);
+		Assert.Contains("Derniere main", GUI.drawn[0]);
 		Assert.Contains("sound click\nscene home", Run("click 400 1130"));
 	}
 
