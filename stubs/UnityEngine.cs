@@ -141,7 +141,7 @@ namespace UnityEngine
 			Time.time += deltaTime;
 			Broadcast("Update");
 			foreach (Coroutine coroutine in MonoBehaviour.running.ToArray())
-				if (coroutine.due < Time.time && MonoBehaviour.running.Contains(coroutine) && !coroutine.Advance())
+				if (coroutine.due < Time.time && !coroutine.Advance())
 					MonoBehaviour.running.Remove(coroutine);
 			GUI.drawn.Clear();
 			GUI.fields = 0;

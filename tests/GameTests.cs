@@ -122,7 +122,7 @@ public class GameTests
 	[Fact]
 	public void TapOnAScoreAreaLaysThatSidesLastCaptureOnTheRow()
 	{
-		string side = PlayUntilCapture();
+		PlayUntilCapture();
 		foreach (string qaa in new[] { "Qaa0", "Qaa1" })
 		{
 			Assert.Contains("sound click", Run("tap ScoreArea" + qaa.Substring(3), "wait 1"));
