@@ -87,6 +87,13 @@ public class GameTests
 
 		PlayUntilCapture();
 		GameObject captured = gameController.maklaArray[0];
+		// A short drop that reaches every card carrying the handler moves only the dropped card.
+		GameObject dropped = Tagged("Hand1")[0];
+		dropped.transform.position = new Vector3(0.1f, 0.7f, -0.7f);
+		foreach (GameObject o in GameObject.All())
+			o.SendMessage("On_DragEnd", new Gesture { pickObject = dropped });
+		Near(-0.6f, dropped.transform.position.z);
+		Near(-0.32f, captured.transform.position.x);
 		Run("drag " + captured.name + " 0.1 -0.2");
 		Assert.Equal(new Vector3(0.1f, 0.12f, 0.46f).ToString(), captured.transform.position.ToString());
 	}
@@ -123,6 +130,8 @@ public class GameTests
 	public void TapOnAScoreAreaLaysThatSidesLastCaptureOnTheRow()
 	{
 		PlayUntilCapture();
+		// A tap on no object reaches the handlers with nothing picked.
+		GameObject.Find("ScoreArea0").SendMessage("On_SimpleTap", new Gesture());
 		foreach (string qaa in new[] { "Qaa0", "Qaa1" })
 		{
 			Assert.Contains("sound click", Run("tap ScoreArea" + qaa.Substring(3), "wait 1"));

@@ -65,11 +65,12 @@ public class carteController : MonoBehaviour
 	public virtual void On_DragEnd(Gesture gesture)
 	{
 		focusObj= gesture.pickObject;
+        if (focusObj != gameObject)
+            return;
         if(focusObj.transform.parent.name=="3dText")
             return;
 		Vector3 position = transform.position;
-		// The dragged card's own x is clamped to -0.3..0.3 even when the picked object is a
-		// different card.
+		// Only the dropped card's own handler goes on: its x is clamped to -0.3..0.3.
 		position.x = Mathf.Clamp(position.x, -0.3f, 0.3f);
 		transform.position=position;
         if (focusObj.tag == "Table" || focusObj.tag == "Hand1")
@@ -129,6 +130,8 @@ public class carteController : MonoBehaviour
     public virtual void On_SimpleTap(Gesture gesture)
     {
 		focusObj = gesture.pickObject;
+		if (focusObj != gameObject)
+			return;
 		if(focusObj.name=="ScoreArea0")
 		{
 			StartCoroutine(GameObject.Find("Game").GetComponent<gameController>().playAudio("click"));

@@ -124,7 +124,7 @@ public class serverController : MonoBehaviour
 			{
 				bestMakla = makla;
 				bestIndex = i;
-				break;
+				return array[bestIndex];
 			}
 			if (makla > bestMakla)
 			{
