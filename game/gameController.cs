@@ -42,7 +42,7 @@ public class gameController : MonoBehaviour
 		carteMoukoulaLocation = 0;
 		QaaNotEmpty = false;
 		prefsController.getPrefs();
-		((tableController)GameObject.Find("Table").GetComponent(typeof(tableController))).putThe4CartesOnTable();
+		GameObject.Find("Table").GetComponent<tableController>().putThe4CartesOnTable();
 		dealHands();
 		canPlay = true;
 	}
@@ -53,11 +53,11 @@ public class gameController : MonoBehaviour
 	/// </summary>
 	private void dealHands()
 	{
-		deckController deck = (deckController)GameObject.Find("Deck").GetComponent(typeof(deckController));
+		deckController deck = GameObject.Find("Deck").GetComponent<deckController>();
 		deck.getCartes("Hand1", 3);
 		deck.getCartes("Hand0", 3);
-		((playerController)GameObject.Find("Player").GetComponent(typeof(playerController))).setCartesOnHand();
-		((serverController)GameObject.Find("Server").GetComponent(typeof(serverController))).resetCartesOnHand();
+		GameObject.Find("Player").GetComponent<playerController>().setCartesOnHand();
+		GameObject.Find("Server").GetComponent<serverController>().resetCartesOnHand();
 		leftInDeckInt = deck.deckLength();
 	}
 
@@ -70,7 +70,7 @@ public class gameController : MonoBehaviour
 		canPlay = false;
 		playCarte(carte, "Qaa1");
 		yield return new WaitForSeconds(1);
-		serverController server = (serverController)GameObject.Find("Server").GetComponent(typeof(serverController));
+		serverController server = GameObject.Find("Server").GetComponent<serverController>();
 		GameObject serverCarte = server.getBestCarteToPlay();
 		// The computer's card shows face up where one of its face-down cards was.
 		server.removeOneCardFromHand();
@@ -97,7 +97,7 @@ public class gameController : MonoBehaviour
 	/// </summary>
 	private void playCarte(GameObject carte, string qaa)
 	{
-		tableController table = (tableController)GameObject.Find("Table").GetComponent(typeof(tableController));
+		tableController table = GameObject.Find("Table").GetComponent<tableController>();
 		if (!table.getMakla(carte))
 		{
 			table.setOneCarteOnTable(carte);

@@ -51,7 +51,7 @@ public class homeCardController:MonoBehaviour {
 		// clears the focus.
 		if(focusObj.tag == "card_clubs_1" || focusObj.tag == "card_cups_1" || focusObj.tag == "card_golds_1" || focusObj.tag == "card_swords_1") {
 			focusObj.transform.position = oldPosition;
-			((homeGUI)GameObject.Find("BackGroundImage").GetComponent(typeof(homeGUI))).CartePlayed(focusObj);
+			GameObject.Find("BackGroundImage").GetComponent<homeGUI>().CartePlayed(focusObj);
 		}
 		focusObj = null;
 	}

@@ -67,34 +67,34 @@ public class optionsGUI : MonoBehaviour
 		GUI.skin = guiSkin;
 		// The layout is written for a virtual 1000x1000 screen; on 2000x1000, scaleX is 2 and
 		// scaleY is 1, so a 300-wide field draws 600 pixels wide.
-		float scaleX = (float)Screen.width / 1000f;
-		float scaleY = (float)Screen.height / 1000f;
+		float scaleX = Screen.width / 1000f;
+		float scaleY = Screen.height / 1000f;
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(scaleX, scaleY, 1f));
 		int top = 350;
 		int labelLeft = 120;
 		int fieldLeft = 500;
-		GUI.Label(new Rect((float)labelLeft, (float)top, 300f, (float)buttonHeight), "Nom");
+		GUI.Label(new Rect(labelLeft, top, 300f, buttonHeight), "Nom");
 		// The text field caps the name at 25 characters.
-		prefsController.nom = GUI.TextField(new Rect((float)fieldLeft, (float)top, 300f, (float)buttonHeight), prefsController.nom, 25);
-		GUI.Label(new Rect((float)labelLeft, (float)(top + 2 * buttonHeight), 300f, (float)buttonHeight), "Ta voix");
-		prefsController.voix = GUI.SelectionGrid(new Rect((float)fieldLeft, (float)(top + 2 * buttonHeight), 300f, (float)buttonHeight), prefsController.voix, voixStrings, 2, "toggle");
+		prefsController.nom = GUI.TextField(new Rect(fieldLeft, top, 300f, buttonHeight), prefsController.nom, 25);
+		GUI.Label(new Rect(labelLeft, top + 2 * buttonHeight, 300f, buttonHeight), "Ta voix");
+		prefsController.voix = GUI.SelectionGrid(new Rect(fieldLeft, top + 2 * buttonHeight, 300f, buttonHeight), prefsController.voix, voixStrings, 2, "toggle");
 		// This label's width uses top (350) where the other labels use 300.
-		GUI.Label(new Rect((float)labelLeft, (float)(top + 4 * buttonHeight), (float)top, (float)buttonHeight), "Niveau");
+		GUI.Label(new Rect(labelLeft, top + 4 * buttonHeight, top, buttonHeight), "Niveau");
 		if (prefsController.rondaVersion == "pro")
 		{
-			prefsController.niveau = GUI.SelectionGrid(new Rect((float)fieldLeft, (float)(top + 4 * buttonHeight), 300f, (float)buttonHeight), prefsController.niveau, niveauStringsPro, 3, "toggle");
+			prefsController.niveau = GUI.SelectionGrid(new Rect(fieldLeft, top + 4 * buttonHeight, 300f, buttonHeight), prefsController.niveau, niveauStringsPro, 3, "toggle");
 		}
 		else
 		{
-			prefsController.niveau = GUI.SelectionGrid(new Rect((float)fieldLeft, (float)(top + 4 * buttonHeight), 300f, (float)buttonHeight), prefsController.niveau, niveauStrings, 1, "toggle");
+			prefsController.niveau = GUI.SelectionGrid(new Rect(fieldLeft, top + 4 * buttonHeight, 300f, buttonHeight), prefsController.niveau, niveauStrings, 1, "toggle");
 		}
-		GUI.Label(new Rect((float)labelLeft, (float)(top + 6 * buttonHeight), 300f, (float)buttonHeight), "Partie de");
-		prefsController.partieDe = GUI.SelectionGrid(new Rect((float)fieldLeft, (float)(top + 6 * buttonHeight), 300f, (float)buttonHeight), prefsController.partieDe, partieDeStrings, 2, "toggle");
-		GUI.Label(new Rect((float)labelLeft, (float)(top + 8 * buttonHeight), 300f, (float)buttonHeight), "Musique\nd'ambiance");
-		prefsController.music = GUI.SelectionGrid(new Rect((float)fieldLeft, (float)(top + 8 * buttonHeight), 300f, (float)buttonHeight), prefsController.music, musicStrings, 2, "toggle");
+		GUI.Label(new Rect(labelLeft, top + 6 * buttonHeight, 300f, buttonHeight), "Partie de");
+		prefsController.partieDe = GUI.SelectionGrid(new Rect(fieldLeft, top + 6 * buttonHeight, 300f, buttonHeight), prefsController.partieDe, partieDeStrings, 2, "toggle");
+		GUI.Label(new Rect(labelLeft, top + 8 * buttonHeight, 300f, buttonHeight), "Musique\nd'ambiance");
+		prefsController.music = GUI.SelectionGrid(new Rect(fieldLeft, top + 8 * buttonHeight, 300f, buttonHeight), prefsController.music, musicStrings, 2, "toggle");
 		// Rows sit two button heights apart (350, 450, 550, 650, 750), so the save button starts
 		// at 850 on the virtual screen.
-		if (GUI.Button(new Rect((float)(labelLeft + 50), (float)(top + 10 * buttonHeight), 660f, 120f), saveButton))
+		if (GUI.Button(new Rect(labelLeft + 50, top + 10 * buttonHeight, 660f, 120f), saveButton))
 		{
 			StartCoroutine(playAudio("click"));
 			saveOptions();

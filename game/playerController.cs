@@ -24,10 +24,10 @@ public class playerController : MonoBehaviour
 		{
 			GameObject carte = array[i];
 			Boo.Lang.Hash hash = new Boo.Lang.Hash();
-			((System.Collections.Hashtable)hash).Add("position", hand1Grid[i]);
-			((System.Collections.Hashtable)hash).Add("transition", "easeInOutBack");
-			((System.Collections.Hashtable)hash).Add("time", 0.5f);
-			iTween.MoveTo(carte, (System.Collections.Hashtable)hash);
+			hash.Add("position", hand1Grid[i]);
+			hash.Add("transition", "easeInOutBack");
+			hash.Add("time", 0.5f);
+			iTween.MoveTo(carte, hash);
 			array[i].transform.localScale = new Vector3(0.25f, 0.1f, 0.4f);
 		}
 	}

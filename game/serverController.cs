@@ -27,7 +27,7 @@ public class serverController : MonoBehaviour
 	/// </summary>
 	public virtual int getMaklaForThisCarte(GameObject carte)
 	{
-		if (gameController.lastPlayedCarteValue == ((carteController)carte.GetComponent(typeof(carteController))).carteValue)
+		if (gameController.lastPlayedCarteValue == carte.GetComponent<carteController>().carteValue)
 		{
 			return 100;
 		}
@@ -40,11 +40,11 @@ public class serverController : MonoBehaviour
 		while (searching)
 		{
 			searching = false;
-			targetValue = ((carteController)carte.GetComponent(typeof(carteController))).carteValue + offset;
+			targetValue = carte.GetComponent<carteController>().carteValue + offset;
 			offset++;
 			for (int i = 0; i < array.Length; i++)
 			{
-				if (((carteController)array[i].GetComponent(typeof(carteController))).carteValue == targetValue)
+				if (array[i].GetComponent<carteController>().carteValue == targetValue)
 				{
 					maklaCount++;
 					searching = true;
@@ -67,8 +67,8 @@ public class serverController : MonoBehaviour
 		array = GameObject.FindGameObjectsWithTag("Deck");
 		for (int i = 0; i < array.Length; i++)
 		{
-			carteValue = ((carteController)carte.GetComponent(typeof(carteController))).carteValue;
-			if (((carteController)array[i].GetComponent(typeof(carteController))).carteValue == carteValue)
+			carteValue = carte.GetComponent<carteController>().carteValue;
+			if (array[i].GetComponent<carteController>().carteValue == carteValue)
 			{
 				count++;
 			}
@@ -87,10 +87,10 @@ public class serverController : MonoBehaviour
 		bool result = default(bool);
 		GameObject[] array = null;
 		array = GameObject.FindGameObjectsWithTag("Hand1");
-		carteValue = ((carteController)carte.GetComponent(typeof(carteController))).carteValue;
+		carteValue = carte.GetComponent<carteController>().carteValue;
 		for (int i = 0; i < array.Length; i++)
 		{
-			if (((carteController)array[i].GetComponent(typeof(carteController))).carteValue == carteValue)
+			if (array[i].GetComponent<carteController>().carteValue == carteValue)
 			{
 				result = true;
 				break;
@@ -120,7 +120,7 @@ public class serverController : MonoBehaviour
 			makla = getMaklaForThisCarte(array[i]);
 			// When the deck is empty, a value-1 card is played at once unless it scores 100, and
 			// the rest of the hand is not checked.
-			if (gameController.leftInDeckInt == 0 && ((carteController)array[i].GetComponent(typeof(carteController))).carteValue == 1 && makla < 100)
+			if (gameController.leftInDeckInt == 0 && array[i].GetComponent<carteController>().carteValue == 1 && makla < 100)
 			{
 				bestMakla = makla;
 				bestIndex = i;
@@ -150,9 +150,9 @@ public class serverController : MonoBehaviour
 			int highestValue = 0;
 			for (int i = 0; i < array.Length; i++)
 			{
-				if (((carteController)array[i].GetComponent(typeof(carteController))).carteValue >= highestValue)
+				if (array[i].GetComponent<carteController>().carteValue >= highestValue)
 				{
-					highestValue = ((carteController)array[i].GetComponent(typeof(carteController))).carteValue;
+					highestValue = array[i].GetComponent<carteController>().carteValue;
 					bestIndex = i;
 				}
 			}
@@ -183,13 +183,13 @@ public class serverController : MonoBehaviour
 		for (int i = 0; i < transform.childCount; i++)
 		{
 			transform.GetChild(i).gameObject.tag = "Hand0Dorso";
-			((halfCardDorsoController)transform.GetChild(i).gameObject.GetComponent(typeof(halfCardDorsoController))).carteLocationOnHand = (Vector3)hand0Grid[i];
+			transform.GetChild(i).gameObject.GetComponent<halfCardDorsoController>().carteLocationOnHand = (Vector3)hand0Grid[i];
 			GameObject carte = transform.GetChild(i).gameObject;
 			Boo.Lang.Hash hash = new Boo.Lang.Hash();
-			((System.Collections.Hashtable)hash).Add("position", hand0Grid[i]);
-			((System.Collections.Hashtable)hash).Add("transition", "easeInOutBack");
-			((System.Collections.Hashtable)hash).Add("time", 0.5f);
-			iTween.MoveTo(carte, (System.Collections.Hashtable)hash);
+			hash.Add("position", hand0Grid[i]);
+			hash.Add("transition", "easeInOutBack");
+			hash.Add("time", 0.5f);
+			iTween.MoveTo(carte, hash);
 		}
 	}
 
@@ -203,7 +203,7 @@ public class serverController : MonoBehaviour
 			int index = UnityEngine.Random.Range(0, array.Length);
 			array[index].transform.position = new Vector3(0.33f, -1f, 0.65f);
 			array[index].tag = "DorsoInUse";
-			cardRemovedLocationOnHand = ((halfCardDorsoController)array[index].GetComponent(typeof(halfCardDorsoController))).carteLocationOnHand;
+			cardRemovedLocationOnHand = array[index].GetComponent<halfCardDorsoController>().carteLocationOnHand;
 		}
 	}
 

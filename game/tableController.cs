@@ -51,7 +51,7 @@ public class tableController : MonoBehaviour
 		int carteValue = default(int);
 		bool isSuite = false;
 		GameObject carte = null;
-		((deckController)GameObject.Find("Deck").GetComponent(typeof(deckController))).Dmess();
+		GameObject.Find("Deck").GetComponent<deckController>().Dmess();
 		int deckIndex = 0;
 		for (int i = 0; i < 4; i++)
 		{
@@ -60,7 +60,7 @@ public class tableController : MonoBehaviour
 			{
 				carte = deckController.Deck[deckIndex];
 				isDuplicate = false;
-				carteValue = ((carteController)carte.GetComponent(typeof(carteController))).carteValue;
+				carteValue = carte.GetComponent<carteController>().carteValue;
 				for (int k = 0; k < 4; k++)
 				{
 					if (values[k] == carteValue)
@@ -103,7 +103,7 @@ public class tableController : MonoBehaviour
 			usedCarteLocations[i] = true;
 			carte.transform.position = (Vector3)tableGrid1[i];
 			carte.transform.localScale = new Vector3(0.1875f, 0.1f, 0.3f);
-			((carteController)carte.GetComponent(typeof(carteController))).carteLocationOnTable = i;
+			carte.GetComponent<carteController>().carteLocationOnTable = i;
 		}
 	}
 
@@ -123,10 +123,10 @@ public class tableController : MonoBehaviour
 		if (freeLocations.length == 0)
 		{
 			Boo.Lang.Hash hash = new Boo.Lang.Hash();
-			((System.Collections.Hashtable)hash).Add("position", tableGrid1[((carteController)carte.GetComponent(typeof(carteController))).carteLocationOnTable]);
-			((System.Collections.Hashtable)hash).Add("transition", "easeInOutBack");
-			((System.Collections.Hashtable)hash).Add("time", 0.3f);
-			iTween.MoveTo(carte, (System.Collections.Hashtable)hash);
+			hash.Add("position", tableGrid1[carte.GetComponent<carteController>().carteLocationOnTable]);
+			hash.Add("transition", "easeInOutBack");
+			hash.Add("time", 0.3f);
+			iTween.MoveTo(carte, hash);
 		}
 		else
 		{
@@ -135,7 +135,7 @@ public class tableController : MonoBehaviour
 			// A card already on the table frees its old slot; it then takes the first free slot.
 			if (carte.tag == "Table")
 			{
-				usedCarteLocations[((carteController)carte.GetComponent(typeof(carteController))).carteLocationOnTable] = false;
+				usedCarteLocations[carte.GetComponent<carteController>().carteLocationOnTable] = false;
 			}
 			else
 			{
@@ -153,13 +153,13 @@ public class tableController : MonoBehaviour
 			usedCarteLocations[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(location)] = true;
 			carte.transform.localScale = new Vector3(0.1875f, 0.1f, 0.3f);
 			Boo.Lang.Hash hash2 = new Boo.Lang.Hash();
-			((System.Collections.Hashtable)hash2).Add("position", tableGrid1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(location)]);
-			((System.Collections.Hashtable)hash2).Add("transition", "easeInOutBack");
-			((System.Collections.Hashtable)hash2).Add("time", 0.3f);
-			iTween.MoveTo(carte, (System.Collections.Hashtable)hash2);
-			((carteController)carte.GetComponent(typeof(carteController))).carteLocationOnTable = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(location);
+			hash2.Add("position", tableGrid1[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(location)]);
+			hash2.Add("transition", "easeInOutBack");
+			hash2.Add("time", 0.3f);
+			iTween.MoveTo(carte, hash2);
+			carte.GetComponent<carteController>().carteLocationOnTable = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(location);
 			// Recorded so the computer scores 100 for playing a matching value next.
-			gameController.lastPlayedCarteValue = ((carteController)carte.GetComponent(typeof(carteController))).carteValue;
+			gameController.lastPlayedCarteValue = carte.GetComponent<carteController>().carteValue;
 		}
 	}
 
@@ -179,19 +179,19 @@ public class tableController : MonoBehaviour
 		while (searching)
 		{
 			searching = false;
-			targetValue = ((carteController)carte.GetComponent(typeof(carteController))).carteValue + offset;
+			targetValue = carte.GetComponent<carteController>().carteValue + offset;
 			for (int i = 0; i < array.Length; i++)
 			{
-				if (((carteController)array[i].GetComponent(typeof(carteController))).carteValue == targetValue)
+				if (array[i].GetComponent<carteController>().carteValue == targetValue)
 				{
 					if (offset == 0)
 					{
-						gameController.carteMoukoulaLocation = ((carteController)array[i].GetComponent(typeof(carteController))).carteLocationOnTable;
+						gameController.carteMoukoulaLocation = array[i].GetComponent<carteController>().carteLocationOnTable;
 					}
 					searching = true;
 					found = true;
 					array[i].tag = "Makla";
-					usedCarteLocations[((carteController)array[i].GetComponent(typeof(carteController))).carteLocationOnTable] = false;
+					usedCarteLocations[array[i].GetComponent<carteController>().carteLocationOnTable] = false;
 					break;
 				}
 			}
@@ -222,7 +222,7 @@ public class tableController : MonoBehaviour
 		array = GameObject.FindGameObjectsWithTag("Table");
 		for (int i = 0; i < array.Length; i++)
 		{
-			if (((carteController)array[i].GetComponent(typeof(carteController))).carteValue == ((carteController)carte.GetComponent(typeof(carteController))).carteValue)
+			if (array[i].GetComponent<carteController>().carteValue == carte.GetComponent<carteController>().carteValue)
 			{
 				return true;
 			}
@@ -247,7 +247,7 @@ public class tableController : MonoBehaviour
 		};
 		for (int i = 0; i < 4; i++)
 		{
-			values[i] = ((carteController)array[i].GetComponent(typeof(carteController))).carteValue;
+			values[i] = array[i].GetComponent<carteController>().carteValue;
 		}
 		UnityScript.Lang.Array sorted = new UnityScript.Lang.Array(values);
 		sorted.Sort();
