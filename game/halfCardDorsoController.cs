@@ -10,12 +10,12 @@ public class halfCardDorsoController:MonoBehaviour {
 		carteLocationOnHand = new Vector3(0, 0.3f, 0);
 	}
 
-	public new void Awake() {
+	public void Awake() {
 	}
 	
-	public new void Update() {
+	public void Update() {
 	}
 	
-	public new void Main() {
+	public void Main() {
 	}
 }

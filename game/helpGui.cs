@@ -16,10 +16,10 @@ public class helpGui:MonoBehaviour {
 str = "Ronda Casino essaye de s adapter le mieux \n possible aux Regles standards de Ronda \n Ref: http://fr.wikipedia.org/\n wiki/Ronda_(jeu_de_cartes)\n\n Pour cela vous devez annoncer, avant \n de jouer, en appuyant sur les boutons : \n                  pour annoncer : Bwahed \n / Bkhamsa / Baachra \n                 pour annoncer : Ronda \n                 pour annoncer : Tringa \n Missa se faisant automatiquement.\n\n Derniere main\n Celui qui distribue doit obligatoirement gagner\n le dernier pli.\n - S'il ne reussit pas a gagner le dernier pli, le\n joueur adverse empoche 5 points.\n - Si la derniere carte qui lui permet de gagner\n le dernier pli est un 1, le joueur adverse\n empoche 5 points.\n - Si la derniere carte qui lui permet de gagner\n le dernier pli est un 12, il empoche 5 points.\n\n PS. Appuyez sur le score pour voir les \n dernieres cartes jouees.";		
 	}
 	
-	public new void Awake() {
+	public void Awake() {
 	}
 	
-	public new IEnumerator playAudio(string sound) {
+	public IEnumerator playAudio(string sound) {
 		GetComponent<AudioSource>().clip = (Resources.Load(sound) as AudioClip);
 		GetComponent<AudioSource>().Play();
 		// Holding the coroutine for the clip length adds no delay for callers, since none wait on
@@ -27,7 +27,7 @@ str = "Ronda Casino essaye de s adapter le mieux \n possible aux Regles standard
 		yield return new WaitForSeconds(GetComponent<AudioSource>().clip.length);
 	}
 
-	public new void OnGUI() {
+	public void OnGUI() {
 		GUI.skin = guiSkin;		
 		// The GUI is laid out on a fixed 2000 x 2600 canvas and scaled to the screen, so a 1000 x
 		// 1300 screen halves every rect below.
@@ -43,6 +43,6 @@ str = "Ronda Casino essaye de s adapter le mieux \n possible aux Regles standard
 		}
 	}
 	
-	public new void Main() {
+	public void Main() {
 	}
 }

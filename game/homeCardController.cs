@@ -10,14 +10,14 @@ public class homeCardController:MonoBehaviour {
 	public homeCardController() {
 	}
 	
-	public new void Awake() {
+	public void Awake() {
 		moveEnded = true;
 	}
 	
-	public new void Update() {
+	public void Update() {
 	}
 	
-	public new void On_DragStart(Gesture gesture) {
+	public void On_DragStart(Gesture gesture) {
 		focusObj = gesture.pickObject;
 		if(focusObj == gameObject) {
 			Vector3 newPosition = gesture.GetTouchToWordlPoint(10, false);
@@ -33,7 +33,7 @@ public class homeCardController:MonoBehaviour {
 		}
 	}
 
-	public new void On_Drag(Gesture gesture) {
+	public void On_Drag(Gesture gesture) {
 		// This clamps the position left by the previous drag frame, so x can briefly pass the -0.3
 		// to 0.3 range before the next drag event pulls it back.
 		transform.position = new Vector3(Mathf.Clamp(transform.position.x, -0.3f, 0.3f), transform.position.y, transform.position.z);
@@ -44,7 +44,7 @@ public class homeCardController:MonoBehaviour {
 		}
 	}
 	
-	public new void On_DragEnd(Gesture gesture) {
+	public void On_DragEnd(Gesture gesture) {
 		moveEnded = true;
 		focusObj = gesture.pickObject;
 		// Only the four home cards snap back and play a sound; a drag ending on anything else just
@@ -56,6 +56,6 @@ public class homeCardController:MonoBehaviour {
 		focusObj = null;
 	}
 	
-	public new void Main() {
+	public void Main() {
 	}
 }
