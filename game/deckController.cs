@@ -32,16 +32,16 @@ public class deckController : MonoBehaviour
     }
 	public virtual void Dmess()
     {
-       GameObject Trasmission = null;
+       GameObject temp = null;
         Deck = GameObject.FindGameObjectsWithTag("Deck");
         for (int i = 0; i <= Deck.Length - 1; i++)
         {
             // Picking y from i to the end gives a Fisher-Yates shuffle with every order equally
             // likely.
             int y = UnityEngine.Random.Range(i, Deck.Length);
-            Trasmission = Deck[i];
+            temp = Deck[i];
             Deck[i] = Deck[y];
-            Deck[y] = Trasmission;
+            Deck[y] = temp;
         }
 	}
     public virtual int deckLength()

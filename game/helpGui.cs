@@ -9,11 +9,11 @@ public class helpGui:MonoBehaviour {
 	/// Not read by the layout below, which uses its own fixed canvas size.
 	/// </summary>
 	public float native_height;
-	string str;
+	string rulesText;
 	
 	public helpGui() {
 		native_height = 1920;
-str = "Ronda Casino essaye de s adapter le mieux \n possible aux Regles standards de Ronda \n Ref: http://fr.wikipedia.org/\n wiki/Ronda_(jeu_de_cartes)\n\n Pour cela vous devez annoncer, avant \n de jouer, en appuyant sur les boutons : \n                  pour annoncer : Bwahed \n / Bkhamsa / Baachra \n                 pour annoncer : Ronda \n                 pour annoncer : Tringa \n Missa se faisant automatiquement.\n\n Derniere main\n Celui qui distribue doit obligatoirement gagner\n le dernier pli.\n - S'il ne reussit pas a gagner le dernier pli, le\n joueur adverse empoche 5 points.\n - Si la derniere carte qui lui permet de gagner\n le dernier pli est un 1, le joueur adverse\n empoche 5 points.\n - Si la derniere carte qui lui permet de gagner\n le dernier pli est un 12, il empoche 5 points.\n\n PS. Appuyez sur le score pour voir les \n dernieres cartes jouees.";		
+rulesText = "Ronda Casino essaye de s adapter le mieux \n possible aux Regles standards de Ronda \n Ref: http://fr.wikipedia.org/\n wiki/Ronda_(jeu_de_cartes)\n\n Pour cela vous devez annoncer, avant \n de jouer, en appuyant sur les boutons : \n                  pour annoncer : Bwahed \n / Bkhamsa / Baachra \n                 pour annoncer : Ronda \n                 pour annoncer : Tringa \n Missa se faisant automatiquement.\n\n Derniere main\n Celui qui distribue doit obligatoirement gagner\n le dernier pli.\n - S'il ne reussit pas a gagner le dernier pli, le\n joueur adverse empoche 5 points.\n - Si la derniere carte qui lui permet de gagner\n le dernier pli est un 1, le joueur adverse\n empoche 5 points.\n - Si la derniere carte qui lui permet de gagner\n le dernier pli est un 12, il empoche 5 points.\n\n PS. Appuyez sur le score pour voir les \n dernieres cartes jouees.";		
 	}
 	
 	public void Awake() {
@@ -34,7 +34,7 @@ str = "Ronda Casino essaye de s adapter le mieux \n possible aux Regles standard
 		float width_ratio = Screen.width / 2000.0f;
 		float height_ratio = Screen.height / 2600.0f;
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0,0,0), Quaternion.identity, new Vector3(width_ratio,height_ratio,1));
-		GUI.Label(new Rect(360, 640, 1020, 1800), str);
+		GUI.Label(new Rect(360, 640, 1020, 1800), rulesText);
 		if(GUI.Button(new Rect(400, 2200, 1150, 140), reurnButton)) {
 			// The scene load on the next line may cut this click sound short, because the audio
 			// source belongs to this scene.

@@ -179,12 +179,12 @@ public class serverController : MonoBehaviour
 	/// </summary>
 	public virtual void resetCartesOnHand()
 	{
-		Transform transform = GameObject.Find("CardDorso").transform;
-		for (int i = 0; i < transform.childCount; i++)
+		Transform cardDorso = GameObject.Find("CardDorso").transform;
+		for (int i = 0; i < cardDorso.childCount; i++)
 		{
-			transform.GetChild(i).gameObject.tag = "Hand0Dorso";
-			transform.GetChild(i).gameObject.GetComponent<halfCardDorsoController>().carteLocationOnHand = (Vector3)hand0Grid[i];
-			GameObject carte = transform.GetChild(i).gameObject;
+			cardDorso.GetChild(i).gameObject.tag = "Hand0Dorso";
+			cardDorso.GetChild(i).gameObject.GetComponent<halfCardDorsoController>().carteLocationOnHand = (Vector3)hand0Grid[i];
+			GameObject carte = cardDorso.GetChild(i).gameObject;
 			Boo.Lang.Hash hash = new Boo.Lang.Hash();
 			hash.Add("position", hand0Grid[i]);
 			hash.Add("transition", "easeInOutBack");
