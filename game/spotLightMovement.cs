@@ -17,14 +17,10 @@ public class spotLightMovement : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float newX = initPos.x + Mathf.PingPong(Time.time * spotLightSpeed, spotLightWiggle.x);
 		Vector3 position = transform.position;
-		position.x = newX;
+		position.x = initPos.x + Mathf.PingPong(Time.time * spotLightSpeed, spotLightWiggle.x);
+		position.z = initPos.z + Mathf.PingPong(Time.time * spotLightSpeed, spotLightWiggle.y);
 		transform.position = position;
-		float newZ = initPos.z + Mathf.PingPong(Time.time * spotLightSpeed, spotLightWiggle.y);
-		Vector3 position2 = transform.position;
-		position2.z = newZ;
-		transform.position = position2;
 	}
 
 	public virtual void Main()

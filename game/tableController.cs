@@ -130,8 +130,7 @@ public class tableController : MonoBehaviour
 		}
 		else
 		{
-			int firstIndex = 0;
-			object location = freeLocations[firstIndex];
+			object location = freeLocations[0];
 			// A card already on the table frees its old slot; it then takes the first free slot.
 			if (carte.tag == "Table")
 			{
